@@ -1,0 +1,40 @@
+using UnityEngine;
+using System.Collections;
+
+public class Gate : MonoBehaviour {
+
+	public PadButton[] pads;
+	
+	bool busy;
+	
+	public Animation gateSphere;
+	public GameObject theGate;
+	
+	void Update () {
+	
+	//for two pads, make "&&" be 0 and 1
+		
+		if(pads[0].isReady && !busy){
+		
+			busy = true;
+			StartCoroutine("doThing");
+		}
+	}
+	
+	IEnumerator doThing(){
+	
+		Destroy(theGate.collider);
+		
+		gateSphere.Play();
+		
+		if(!audio.isPlaying){
+			audio.Play();
+		}
+		
+		yield return new WaitForSeconds (2.2f);
+		
+		theGate.AddComponent<MeshCollider>();
+		
+		enabled = false;
+	}
+}
