@@ -324,6 +324,7 @@ public class Action : MonoBehaviour
 		{
 			temp.StartCoroutine("SetNum");
 		}
+		busy = false;
 	}
 
 	void OfficeDoor()
