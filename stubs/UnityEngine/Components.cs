@@ -78,16 +78,7 @@ namespace UnityEngine {
 
 	public class GUIText : Behaviour {
 		string shown = "";
-
-		public string text {
-			get { return shown; }
-			set {
-				if(value != shown){
-					Host.Log(name + " text \"" + value + "\"");
-				}
-				shown = value;
-			}
-		}
+		public string text { get { return shown; } set { shown = Host.Text(this, shown, value); } }
 	}
 
 	public class GUITexture : Behaviour {
@@ -95,7 +86,8 @@ namespace UnityEngine {
 	}
 
 	public class TextMesh : Component {
-		public string text;
+		string shown = "";
+		public string text { get { return shown; } set { shown = Host.Text(this, shown, value); } }
 	}
 
 	public class Collider : Behaviour {}
@@ -103,7 +95,7 @@ namespace UnityEngine {
 
 	//goes straight to its destination at a fixed speed
 	public class NavMeshAgent : Behaviour {
-		public float speed = 3.5f;
+		const float speed = 3.5f;
 		public Vector3 destination, velocity;
 		public Vector3 nextPosition { get { return transform.position + velocity * Time.deltaTime; } }
 

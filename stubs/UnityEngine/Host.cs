@@ -29,6 +29,14 @@ namespace UnityEngine {
 			}
 		}
 
+		//a text a player reads, logged when it changes
+		internal static string Text (Component c, string old, string value) {
+			if(value != old){
+				Log(c.name + " text \"" + value + "\"");
+			}
+			return value;
+		}
+
 		//a cleared scene for the level, with the settings a player starts with
 		public static void Start (string level) {
 			Load(level);
