@@ -55,7 +55,7 @@ public class Action : MonoBehaviour
 
 	public GameObject closeDoor;
 	private GameObject tempdoor;
-	private GameObject tempthing;
+	private GameObject tempEye;
 	public LookAtCameraYonly watchingCamera;
 	public GameObject[] lasers;
 	private bool isSwitch = true;
@@ -274,8 +274,8 @@ public class Action : MonoBehaviour
 			tempInt.transform.localScale = hit2.transform.lossyScale;
 		}
 
-		MonoBehaviour[] destroyComees = tempInt.GetComponents<MonoBehaviour>();
-		foreach (MonoBehaviour script in destroyComees)
+		MonoBehaviour[] highlightScripts = tempInt.GetComponents<MonoBehaviour>();
+		foreach (MonoBehaviour script in highlightScripts)
 		{
 			if (script.enabled)
 			{
@@ -389,7 +389,7 @@ public class Action : MonoBehaviour
 
 	IEnumerator OfficePaperReturn()
 	{
-		Transform derp = hit.transform;
+		Transform paper = hit.transform;
 		busy = false;
 		missionPaper.audio.Play();
 		shooter.enabled = true;
@@ -408,7 +408,7 @@ public class Action : MonoBehaviour
 			hasgunText.GetComponent<ButtonDoor>().door.transform.tag = "Interact";
 		}
 		yield return new WaitForSeconds(0.05f);
-		derp.tag = "Interact";
+		paper.tag = "Interact";
 	}
 
 	void OLightOn()
@@ -531,11 +531,11 @@ public class Action : MonoBehaviour
 	IEnumerator SafeDoor()
 	{
 		busy = true;
-		Transform temp2 = hit.transform;
-		temp2.animation.Play();
-		temp2.tag = "Untagged";
+		Transform temp = hit.transform;
+		temp.animation.Play();
+		temp.tag = "Untagged";
 		yield return new WaitForSeconds(1f);
-		temp2.gameObject.layer = 0;
+		temp.gameObject.layer = 0;
 		busy = false;
 	}
 
@@ -592,9 +592,9 @@ public class Action : MonoBehaviour
 		tempdoor.animation.Play();
 		watchingCamera.audio.Play();
 		
-		tempthing = Instantiate(eyeClose) as GameObject;
-		tempthing.GetComponent<EyeClose>().colorRate = 0.15f;
-		tempthing.GetComponent<EyeClose>().stop = false;
+		tempEye = Instantiate(eyeClose) as GameObject;
+		tempEye.GetComponent<EyeClose>().colorRate = 0.15f;
+		tempEye.GetComponent<EyeClose>().stop = false;
 
 		StartCoroutine("ResetPlayer");
 	}
@@ -605,7 +605,7 @@ public class Action : MonoBehaviour
 		inGas = false;
 		cam.GetComponent<MotionBlur>().enabled = false;
 		cam.transform.parent.GetComponent<vp_FPSPlayer>().SetState("Run", false);
-		Destroy(tempthing);
+		Destroy(tempEye);
 		Instantiate(eyeOpen);
 		cam.transform.parent.position = cam.transform.parent.GetComponent<Life>().reset5.position;
 		cam.GetComponent<vp_FPSCamera>().SetAngle(-90f, 0f);
@@ -618,7 +618,7 @@ public class Action : MonoBehaviour
 	IEnumerator MansionPaperReturn()
 	{
 		busy = false;
-		Transform derp = hit.transform;
+		Transform paper = hit.transform;
 		shooter.enabled = true;
 		cam.GetComponent<vp_FPSCamera>().enabled = true;
 		shooter.weaponCamera.camera.enabled = isOut;
@@ -628,7 +628,7 @@ public class Action : MonoBehaviour
 		missionPaper.guiTexture.enabled = false;
 		theGame.GetComponent<Footsteps>().enabled = true;
 		yield return new WaitForSeconds(0.05f);
-		derp.tag = "Interact";
+		paper.tag = "Interact";
 	}
 
 	void PauseGame()

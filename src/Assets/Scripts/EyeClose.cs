@@ -4,8 +4,8 @@ using System.Collections;
 public class EyeClose : MonoBehaviour {
 
 	public Texture2D face;        // Full-screen graphic //
-	private float derp = 0.0f;
-	private Color derp2 = new Color();
+	private float alpha = 0.0f;
+	private Color tempColor = new Color();
 	public bool stop = true;      // Stops removal of graphic //
 	public float colorRate = 0.01f;   // Rate at which to slow down darkening //
 	public float colorDegen = 0.01f;	 // 0 = TEXTURE VISABLE //  
@@ -20,10 +20,10 @@ public class EyeClose : MonoBehaviour {
 	
 		while(true){
 
-			derp += colorDegen;
+			alpha += colorDegen;
 			yield return new WaitForSeconds(colorRate);
 			
-			if(derp > 1f){
+			if(alpha > 1f){
 				break;
 			}
 		}
@@ -39,11 +39,11 @@ public class EyeClose : MonoBehaviour {
 	
 	void Update () {
 	
-		if(derp > 1 && stop){
+		if(alpha > 1 && stop){
 			Destroy(gameObject);
 		}
 		
-		if(derp > 1 && !stop && wantToLoad && Application.loadedLevelName == currentLevel){
+		if(alpha > 1 && !stop && wantToLoad && Application.loadedLevelName == currentLevel){
 		
 			Application.LoadLevel(levelToLoad);
 		}
@@ -51,9 +51,9 @@ public class EyeClose : MonoBehaviour {
 
 	void OnGUI() {
 	
-		derp2 = new Color(GUI.color.r, GUI.color.g, GUI.color.b, derp);
+		tempColor = new Color(GUI.color.r, GUI.color.g, GUI.color.b, alpha);
 		
-		GUI.color = derp2;
+		GUI.color = tempColor;
 		GUI.depth = -1000;
 		GUI.DrawTexture( new Rect(0,0,Screen.width+1,Screen.height), face, ScaleMode.StretchToFill, true, 0);
 	

@@ -4,8 +4,8 @@ using System.Collections;
 public class EyeCloseOpen : MonoBehaviour {
 
 	public Texture2D face;        // Full-screen graphic //
-	private float derp = 0.0f;
-	private Color derp2 = new Color();
+	private float alpha = 0.0f;
+	private Color tempColor = new Color();
 	public bool halfway;
 	
 	private float colorRate = 0.01f;   // Rate at which to slow down darkening //
@@ -19,10 +19,10 @@ public class EyeCloseOpen : MonoBehaviour {
 	
 		while(true){
 
-			derp += colorDegen;
+			alpha += colorDegen;
 			yield return new WaitForSeconds(colorRate);
 			
-			if(derp > 1f){
+			if(alpha > 1f){
 				break;
 			}
 		}
@@ -35,10 +35,10 @@ public class EyeCloseOpen : MonoBehaviour {
 		
 		while(true){
 		
-			derp -= colorDegen;
+			alpha -= colorDegen;
 			yield return new WaitForSeconds(colorRate);
 			
-			if(derp < 0){
+			if(alpha < 0){
 				break;
 			}
 		}
@@ -50,9 +50,9 @@ public class EyeCloseOpen : MonoBehaviour {
 
 	void OnGUI() {
 	
-		derp2 = new Color(GUI.color.r, GUI.color.g, GUI.color.b, derp);
+		tempColor = new Color(GUI.color.r, GUI.color.g, GUI.color.b, alpha);
 		
-		GUI.color = derp2;
+		GUI.color = tempColor;
 		GUI.depth = -1000;
 		GUI.DrawTexture( new Rect(0,0,Screen.width+1,Screen.height), face, ScaleMode.StretchToFill, true, 0);
 	

@@ -9,7 +9,7 @@ public class EyeOpen : MonoBehaviour {
 	
 	public float colorRate = 0.01f;   // Rate at which to slow down darkening //
 	public float colorDegen = 0.01f;	 // 0 = TEXTURE VISABLE //  
-	private float derp = 1.0f;
+	private float alpha = 1.0f;
 	
 	public float delayTime = 2.5f;
 	
@@ -22,10 +22,10 @@ public class EyeOpen : MonoBehaviour {
 	
 		while(true){
 
-			derp -= colorDegen;
+			alpha -= colorDegen;
 			yield return new WaitForSeconds(colorRate);
 			
-			if(derp < 0){
+			if(alpha < 0){
 				break;
 			}
 		}
@@ -33,14 +33,14 @@ public class EyeOpen : MonoBehaviour {
 	
 	void Update () {
 	
-		if(derp < 0){
+		if(alpha < 0){
 			Destroy(gameObject, 0.5f);
 		}
 	}
 
 	void OnGUI() {
 	
-		tempColor = new Color(GUI.color.r, GUI.color.g, GUI.color.b, derp);
+		tempColor = new Color(GUI.color.r, GUI.color.g, GUI.color.b, alpha);
 		
 		GUI.color = tempColor;
 		GUI.depth = -1000;

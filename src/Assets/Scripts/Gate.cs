@@ -17,11 +17,11 @@ public class Gate : MonoBehaviour {
 		if(pads[0].isReady && !busy){
 		
 			busy = true;
-			StartCoroutine("doThing");
+			StartCoroutine("OpenGate");
 		}
 	}
 	
-	IEnumerator doThing(){
+	IEnumerator OpenGate(){
 	
 		Destroy(theGate.collider);
 		

@@ -14,11 +14,11 @@ public class GunLight : MonoBehaviour {
 	void Update () {
 	
 		if(light.enabled && !busy){
-			StartCoroutine("DoThing");
+			StartCoroutine("LightOff");
 		}
 	}
 	
-	IEnumerator DoThing(){
+	IEnumerator LightOff(){
 	
 		busy = true;
 		
