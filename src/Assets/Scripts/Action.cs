@@ -82,7 +82,7 @@ public class Action : MonoBehaviour
 	void Start () 
 	{
 		busy = false;
-		cam = Camera.main.camera;
+		cam = Camera.main;
 		theGame = GameObject.Find("_Game");
 		crosshair = GameObject.Find("crosshair");
 		pauseText = GameObject.Find("PauseText");
@@ -414,7 +414,7 @@ public class Action : MonoBehaviour
 	void OLightOn()
 	{
 		hit.transform.name = "OLightOff";
-		hit.transform.GetComponent<ButtonDoor>().door.transform.parent.transform.light.enabled = false;
+		hit.transform.GetComponent<ButtonDoor>().door.transform.parent.light.enabled = false;
 		hit.transform.audio.Play();
 		hit.transform.eulerAngles = new Vector3(135, 0, 0);
 		fLightText = hit.transform.GetComponent<ButtonDoor>().door.transform.parent.GetComponent<ButtonDoor>().door; 
@@ -427,7 +427,7 @@ public class Action : MonoBehaviour
 	void OLightOff()
 	{
 		hit.transform.name = "OLightOn";
-		hit.transform.GetComponent<ButtonDoor>().door.transform.parent.transform.light.enabled = true;
+		hit.transform.GetComponent<ButtonDoor>().door.transform.parent.light.enabled = true;
 		hit.transform.audio.Play();
 		hit.transform.eulerAngles = new Vector3(45, 0, 0);
 	}
@@ -728,7 +728,7 @@ public class Action : MonoBehaviour
 			cam.GetComponent<BlurEffect>().enabled = true;
 			shooter.weaponCamera.GetComponent<BlurEffect>().enabled = true;
 			crosshair.guiTexture.enabled = false;
-			interactText.guiText.enabled = false;
+			interactText.enabled = false;
 			shooter.CurrentWeapon.GetComponent<AudioLowPassFilter>().cutoffFrequency = 2500;
 			weaponCamera.GetComponent<AudioLowPassFilter>().cutoffFrequency = 2500;
 		}
@@ -742,7 +742,7 @@ public class Action : MonoBehaviour
 		cam.GetComponent<DepthOfField34>().focalPoint = 20;
 		cam.GetComponent<MotionBlur>().enabled = false;
 		crosshair.guiTexture.enabled = true;
-		interactText.guiText.enabled = true;
+		interactText.enabled = true;
 		shooter.CurrentWeapon.GetComponent<AudioLowPassFilter>().cutoffFrequency = 5000;
 		shooter.CurrentWeapon.GetComponent<AudioLowPassFilter>().enabled = false;
 		weaponCamera.GetComponent<AudioLowPassFilter>().cutoffFrequency = 5000;

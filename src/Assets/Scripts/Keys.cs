@@ -98,10 +98,7 @@ public class Keys : MonoBehaviour {
 		} 
 		if(Input.GetKeyDown(KeyCode.O) && Application.isEditor){
 		
-			int tempK = Application.loadedLevel;
-			tempK++;
-		
-			Application.LoadLevel(tempK);
+			Application.LoadLevel(Application.loadedLevel + 1);
 		}
 		
 		//mute game

@@ -14,7 +14,7 @@ public class KillChildren : MonoBehaviour {
 	
 		if(transform.GetChildCount() > 0){
 		
-			trans.GetChild(0).gameObject.transform.parent = null;
+			trans.GetChild(0).parent = null;
 		}
 	}
 }
