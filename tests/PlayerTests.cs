@@ -1,11 +1,11 @@
 using UnityEngine;
 using Xunit;
 
-//jobs 1 to 16 of shared/jobs.md: the player's interactions, through Action on the example's rig
+//the player's interactions, through Action on the example's rig
 public class PlayerTests : Scene {
 
 	[Fact]
-	public void Job01_LookPromptAndHighlight () {
+	public void LookPromptAndHighlight () {
 		Action action = Program.Office();
 		action.dontMouse = false;
 		action.interactMaterial.color = Color.red;
@@ -27,7 +27,7 @@ public class PlayerTests : Scene {
 	}
 
 	[Fact]
-	public void Job02_OfficeGunPaperAndDoor () {
+	public void OfficeGunPaperAndDoor () {
 		Action action = Program.Office();
 		GameObject door = GameObject.Find("OfficeDoor");
 		action.theOfficePaper = Make("PaperOnDesk");
@@ -67,7 +67,7 @@ public class PlayerTests : Scene {
 	}
 
 	[Fact]
-	public void Job03_OfficeLightSwitch () {
+	public void OfficeLightSwitch () {
 		Program.Office();
 		GameObject sw = GameObject.Find("OLightOn");
 		Use("OLightOn");
@@ -84,7 +84,7 @@ public class PlayerTests : Scene {
 	}
 
 	[Fact]
-	public void Job04_Hints () {
+	public void Hints () {
 		Action action = Program.Rig();
 		action.fLightText = Make("FlashlightText");
 		action.moveText = Make("MoveText");
@@ -100,7 +100,7 @@ public class PlayerTests : Scene {
 	}
 
 	[Fact]
-	public void Job05_MansionPaperDoorAndCar () {
+	public void MansionPaperDoorAndCar () {
 		Host.Start("Mansion");
 		Action action = Program.Rig();
 		GameObject paper = Program.Interact("MansionPaper", 2, 1.5f, 0);
@@ -139,7 +139,7 @@ public class PlayerTests : Scene {
 	}
 
 	[Fact]
-	public void Job06_DoorsAndKeys () {
+	public void DoorsAndKeys () {
 		Action action = Program.Rig();
 		action.doorLocked = new AudioClip { name = "doorLocked" };
 		action.doorUnlocked = new AudioClip { name = "doorUnlocked" };
@@ -179,7 +179,7 @@ public class PlayerTests : Scene {
 	}
 
 	[Fact]
-	public void Job06_OtherDoorsAndHelmet () {
+	public void OtherDoorsAndHelmet () {
 		Program.Rig();
 		string[] names = { "LockedDoor", "SafeDoor", "FuseDoor", "HiddenBook", "Helmet" };
 		for(int i = 0; i < names.Length; i++){
@@ -209,7 +209,7 @@ public class PlayerTests : Scene {
 	[InlineData(false, false, "Office")]
 	[InlineData(true, false, "End")]
 	[InlineData(false, true, "EndCops")]
-	public void Job07_EndingsByFrontDoor (bool manDead, bool key3, string level) {
+	public void EndingsByFrontDoor (bool manDead, bool key3, string level) {
 		Action action = Program.Rig();
 		action.isDead = manDead;
 		Program.Interact("key3", 2, 1.5f, 0).AddComponent<AudioSource>();
@@ -223,7 +223,7 @@ public class PlayerTests : Scene {
 	}
 
 	[Fact]
-	public void Job07_GoOffice () {
+	public void GoOffice () {
 		Program.Rig();
 		Program.Interact("GoOffice", 0, 1.5f, 2);
 		Use("GoOffice");
@@ -236,7 +236,7 @@ public class PlayerTests : Scene {
 	}
 
 	[Fact]
-	public void Job08_Pause () {
+	public void Pause () {
 		Action action = Program.Rig();
 		GameObject game = GameObject.Find("_Game");
 		GUIText pauseText = GameObject.Find("PauseText").guiText;
@@ -254,7 +254,7 @@ public class PlayerTests : Scene {
 	}
 
 	[Fact]
-	public void Job09_GasTrap () {
+	public void GasTrap () {
 		Action action = Program.Rig();
 		action.theLights = Make("TheLights");
 		action.watchingCamera = Make("WatchingCamera").AddComponent<LookAtCameraYonly>();
@@ -291,7 +291,7 @@ public class PlayerTests : Scene {
 	}
 
 	[Fact]
-	public void Job10_Wine () {
+	public void Wine () {
 		Action action = Program.Rig();
 		GameObject[] glasses = new GameObject[6];
 		for(int i = 0; i < 6; i++){
@@ -321,7 +321,7 @@ public class PlayerTests : Scene {
 	}
 
 	[Fact]
-	public void Job11_BreakerLeverAndLasers () {
+	public void BreakerLeverAndLasers () {
 		Action action = Program.Rig();
 		action.theLights = Make("TheLights");
 		action.theSpotlights = Make("TheSpotlights");
@@ -369,7 +369,7 @@ public class PlayerTests : Scene {
 	}
 
 	[Fact]
-	public void Job12_LampLaptopLantern () {
+	public void LampLaptopLantern () {
 		Action action = Program.Rig();
 		action.theLights = Make("TheLights");
 		GameObject lamp = Program.Interact("Lamp", 0, 1.5f, 2);
@@ -402,7 +402,7 @@ public class PlayerTests : Scene {
 	}
 
 	[Fact]
-	public void Job14_TheManAndThePianoEnding () {
+	public void TheManAndThePianoEnding () {
 		Action action = Program.Rig();
 		action.isDead = true;
 		action.man = Program.Interact("_Man", 0, 1.5f, 2);
@@ -435,7 +435,7 @@ public class PlayerTests : Scene {
 	}
 
 	[Fact]
-	public void Job15_CleaningRobot () {
+	public void CleaningRobot () {
 		Program.Rig();
 		GameObject robot = Program.Interact("CleanRobot", 0, 1.5f, 2);
 		robot.AddComponent<AudioSource>();
@@ -469,7 +469,7 @@ public class PlayerTests : Scene {
 	}
 
 	[Fact]
-	public void Job16_FadeTest () {
+	public void FadeTest () {
 		Action action = Program.Rig();
 		Program.Interact("doTest", 0, 1.5f, 2);
 		Use("doTest");

@@ -5,7 +5,7 @@ using Xunit;
 public class ScriptTests : Scene {
 
 	[Fact]
-	public void Job13_KeypadAndGate () {
+	public void KeypadAndGate () {
 		Program.Rig();
 		GUIText display = Make("Display").AddComponent<GUIText>();
 		GameObject[] buttons = new GameObject[4];
@@ -44,7 +44,7 @@ public class ScriptTests : Scene {
 	}
 
 	[Fact]
-	public void Job21_SecurityCameras () {
+	public void SecurityCameras () {
 		Program.Rig();
 		GameObject cam = Make("SecurityCam");
 		cam.transform.position = new Vector3(0, 1, 10);
@@ -59,7 +59,7 @@ public class ScriptTests : Scene {
 	}
 
 	[Fact]
-	public void Job22_BulletsAndLives () {
+	public void BulletsAndLives () {
 		Program.Rig();
 		GameObject player = GameObject.Find("_Player");
 		player.GetComponent<Life>().lives = 3;
@@ -78,7 +78,7 @@ public class ScriptTests : Scene {
 	}
 
 	[Fact]
-	public void Job23_People () {
+	public void People () {
 		Program.Rig();
 		GameObject man = Make("Cop");
 		man.transform.position = new Vector3(5, 0, 0);
@@ -98,7 +98,7 @@ public class ScriptTests : Scene {
 	}
 
 	[Fact]
-	public void Job17_ScreenFades () {
+	public void ScreenFades () {
 		Make("Close").AddComponent<EyeClose>();
 		Make("Open").AddComponent<EyeOpen>().delay = true;
 		EyeCloseOpen closeOpen = Make("CloseOpen").AddComponent<EyeCloseOpen>();
@@ -130,7 +130,7 @@ public class ScriptTests : Scene {
 	}
 
 	[Fact]
-	public void Job18_SettingsKeys () {
+	public void SettingsKeys () {
 		Program.Rig();
 		Light light = Make("Lamp").AddComponent<Light>();
 		light.tag = "Light";
@@ -171,7 +171,7 @@ public class ScriptTests : Scene {
 	}
 
 	[Fact]
-	public void Job19_Flashlight () {
+	public void Flashlight () {
 		Flashlight torch = Make("Torch").AddComponent<Flashlight>();
 		torch.gameObject.AddComponent<Light>().enabled = false;
 		torch.gameObject.AddComponent<AudioSource>();
@@ -190,7 +190,7 @@ public class ScriptTests : Scene {
 	}
 
 	[Fact]
-	public void Job20_Footsteps () {
+	public void Footsteps () {
 		Footsteps steps = Make("Steps").AddComponent<Footsteps>();
 		AudioSource sound = steps.gameObject.AddComponent<AudioSource>();
 		steps.vol = 0.8f;
@@ -211,7 +211,7 @@ public class ScriptTests : Scene {
 	}
 
 	[Fact]
-	public void Job24_BlinkingLasers () {
+	public void BlinkingLasers () {
 		BlinkLasers blink = Make("Lasers").AddComponent<BlinkLasers>();
 		blink.laserChild = new GameObject[] { Make("Laser") };
 		blink.clip = blink.gameObject.AddComponent<AudioSource>();
@@ -228,7 +228,7 @@ public class ScriptTests : Scene {
 	}
 
 	[Fact]
-	public void Job25_CarSpawner () {
+	public void CarSpawner () {
 		CarSpawner spawner = Make("Spawner").AddComponent<CarSpawner>();
 		spawner.car = Make("Car");
 		spawner.car.tag = "Finish";
@@ -240,7 +240,7 @@ public class ScriptTests : Scene {
 	}
 
 	[Fact]
-	public void Job26_27_DelayedStartAndClouds () {
+	public void DelayedStartAndClouds () {
 		DelayStart delay = Make("Delay").AddComponent<DelayStart>();
 		delay.theObject = Make("Thing");
 		delay.theObject.SetActive(false);
@@ -255,7 +255,7 @@ public class ScriptTests : Scene {
 	}
 
 	[Fact]
-	public void Job28_FlickerTexts () {
+	public void FlickerTexts () {
 		FlickerText flicker = Make("Flicker").AddComponent<FlickerText>();
 		flicker.gameObject.AddComponent<GUIText>();
 		flicker.gameObject.AddComponent<AudioSource>();
@@ -275,7 +275,7 @@ public class ScriptTests : Scene {
 	}
 
 	[Fact]
-	public void Job29_HelmetOverlayAndPaperText () {
+	public void HelmetOverlayAndPaperText () {
 		GUIHelmet helmet = Make("Helmet").AddComponent<GUIHelmet>();
 		helmet.gameObject.AddComponent<GUITexture>();
 		GUIText text = Program.Make("PaperText", 0, 0, 0, helmet.transform).AddComponent<GUIText>();
@@ -290,7 +290,7 @@ public class ScriptTests : Scene {
 	}
 
 	[Fact]
-	public void Job30_31_GunLightAndHitSound () {
+	public void GunLightAndHitSound () {
 		Light muzzle = Make("Muzzle").AddComponent<Light>();
 		muzzle.gameObject.AddComponent<GunLight>();
 		HitSound hit = Make("Crate").AddComponent<HitSound>();
@@ -306,7 +306,7 @@ public class ScriptTests : Scene {
 	}
 
 	[Fact]
-	public void Job32_33_KillChildrenAndFarShadows () {
+	public void KillChildrenAndFarShadows () {
 		GameObject parent = Make("Parent");
 		parent.AddComponent<KillChildren>();
 		Program.Make("Child", 0, 0, 0, parent.transform);

@@ -26,7 +26,7 @@ namespace UnityEngine {
 	}
 
 	//what a game object and its components share: the components and unity 4's shortcuts
-	public abstract class Thing : Object {
+	public abstract class ComponentHolder : Object {
 		internal abstract GameObject owner { get; }
 
 		public T GetComponent<T> () where T : Component { return owner.parts.OfType<T>().FirstOrDefault(); }
@@ -46,7 +46,7 @@ namespace UnityEngine {
 		public Collider collider { get { return GetComponent<Collider>(); } }
 	}
 
-	public class GameObject : Thing {
+	public class GameObject : ComponentHolder {
 		public string tag = "Untagged";
 		public int layer;
 		public Transform transform;
@@ -106,7 +106,7 @@ namespace UnityEngine {
 		}
 	}
 
-	public class Component : Thing {
+	public class Component : ComponentHolder {
 		public GameObject gameObject;
 		internal override GameObject owner { get { return gameObject; } }
 		public Transform transform { get { return gameObject.transform; } }
